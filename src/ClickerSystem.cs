@@ -66,6 +66,7 @@ public class ClickerSystem : MonoBehaviour
     {
         if (score >= upgradeCost3)
         {
+            score = score - upgradeCost3;
             // Build index 2 must be the next location in the build settings.
             SceneManager.LoadScene(2);
         }

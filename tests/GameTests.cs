@@ -76,7 +76,7 @@ public class GameTests
     }
 
     [Fact]
-    public void TheThirdUpgradeLoadsTheNextLocationAtItsCostWithTheSameScore()
+    public void TheThirdUpgradeLoadsTheNextLocationAtItsCostAndPaysIt()
     {
         Type("play", "enter Trigger1");
         Type(Clicks(19));
@@ -84,7 +84,7 @@ public class GameTests
         Assert.Equal(1, engine.scene);
         Type("click", "up3");
         Assert.Equal(2, engine.scene);
-        Assert.Equal("20$", engine.clicker.scoreText.text);
+        Assert.Equal("0$", engine.clicker.scoreText.text);
     }
 
     [Fact]
