@@ -26,8 +26,8 @@ public class ClickerSystem : MonoBehaviour
     void Start()
     {
         scoreText.text = score + "$"; // текст который показывает наш счет
-        upgradeInfoText.text = upgradeCost + "" + " $ " + upgradeValue + "clicks"; // текст на кнопке первого улучшения
-        upgradeInfoText2.text = upgradeCost2 + "" + " $ " + upgradeValue2 + " clicks "; // текст на кнопке второго улучшения
+        upgradeInfoText.text = upgradeCost + " $ " + upgradeValue + "clicks"; // текст на кнопке первого улучшения
+        upgradeInfoText2.text = upgradeCost2 + " $ " + upgradeValue2 + " clicks "; // текст на кнопке второго улучшения
     }
 
     public void Clicked() // Метод для клика по поицце(увеличивает количество очков)
