@@ -42,8 +42,8 @@ public class ClickerSystem : MonoBehaviour
      if (score >= upgradeCost) {
         score = score - upgradeCost;
         clickValue = clickValue + upgradeValue;
-        // "* +2" is plain doubling: a cost of 10 becomes 20, then 40.
-        upgradeCost = upgradeCost * +2;
+        // The cost doubles per purchase: 10, then 20, then 40.
+        upgradeCost = upgradeCost * 2;
         scoreText.text = score + "$";
         upgradeInfoText.text = upgradeCost + " $ " + upgradeValue + " clicks ";   
      } 
@@ -56,7 +56,7 @@ public class ClickerSystem : MonoBehaviour
             score = score - upgradeCost2;
             clickValue = clickValue + upgradeValue2;
             // The cost grows fivefold per purchase: 10, then 50, then 250.
-            upgradeCost2 = upgradeCost2 * +5;
+            upgradeCost2 = upgradeCost2 * 5;
             scoreText.text = score + "$";
             upgradeInfoText2.text = upgradeCost2 + " $ " + upgradeValue2 + " clicks ";
         }
